@@ -20,7 +20,7 @@ namespace ControlLibrary.Spinner
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum", typeof(Int32), typeof(UpDown), new UIPropertyMetadata(100));
         public static readonly DependencyProperty IncrementProperty = DependencyProperty.Register("Increment", typeof(Int32), typeof(UpDown), new UIPropertyMetadata(1));
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum", typeof(Int32), typeof(UpDown), new UIPropertyMetadata(0));
-        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(Boolean), typeof(TextBox), new UIPropertyMetadata(true));
+        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(Boolean), typeof(UpDown), new UIPropertyMetadata(true));
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(Int32), typeof(UpDown), new PropertyMetadata(0, PropertyChanged));
 
         // Declare custom event for ValueChanged.
@@ -32,7 +32,7 @@ namespace ControlLibrary.Spinner
         // Declare custom event for DecreasedClicked.
         private static readonly RoutedEvent DecreasedClickedEvent = EventManager.RegisterRoutedEvent("DecreasedClicked", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(UpDown));
         
-        private readonly Regex _numMatch;
+        private readonly Regex _numMatch = new Regex("^[0-9]+$");
 
         #endregion Fields
 
