@@ -1,0 +1,9 @@
+namespace ControlLibrary.Utils
+{
+    /// <summary>
+    /// An item of IFilterHelper.Collection.
+    /// </summary>
+    public class Filter
+    {
+    }
+}
