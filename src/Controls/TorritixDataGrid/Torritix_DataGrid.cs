@@ -156,7 +156,7 @@ namespace ControlLibrary.Controls.TorritixDataGrid
             // Moves the column across the frozen boundary, then adjusts FrozenColumnCount after
             // the move so the IsLocked resync sees the final order. For example, with columns
             // A,B,C,D and 2 frozen, locking C gives A,B,C,D with 3 frozen, and unlocking A gives
-            // B,C,A,D with 2 frozen.
+            // B,A,C,D with 1 frozen.
             int columnIndex = (int)e.Parameter;
             DataGridColumn column = this.Columns[columnIndex];
             this.Columns.RemoveAt(columnIndex);
