@@ -218,12 +218,13 @@ namespace ControlLibrary
 
 		private void textBox1_KeyDown(object sender, KeyEventArgs e)
 		{
+			// Pressing the key that is already mapped leaves the changed flag as it is.
+			key_changed_ |= (e.KeyCode != Key);
 			Key = e.KeyCode;
 			// Suppressing the key press keeps the character out of the box, leaving only the
 			// converted key name.
 			e.Handled = true;
 			e.SuppressKeyPress = true;
-			key_changed_ = true;
 		}
 
 		private void textBox1_MouseDown(object sender, MouseEventArgs e)

@@ -135,6 +135,7 @@ namespace ControlLibrary.Controls
                 Graphics g = Graphics.FromHwnd(handle);
                 float dpiX = g.DpiX;
                 float dpiY = g.DpiY;
+                g.Dispose();
 
                 // Each margin is half the width scaled to device pixels, for example width 800 at
                 // 144 DPI gives 400 * 1.5 = 600, which extends glass across the whole client area.
@@ -152,9 +153,8 @@ namespace ControlLibrary.Controls
             }
             catch (DllNotFoundException)
             {
-                // Only a missing DwmApi.dll is caught, and the fallback paints the application's
-                // MainWindow, which need not be this window.
-                Application.Current.MainWindow.Background = System.Windows.Media.Brushes.White;
+                // Only a missing DwmApi.dll is caught; the fallback paints this window.
+                this.Background = System.Windows.Media.Brushes.White;
             }
         }
     }

@@ -39,28 +39,33 @@ namespace ControlLibrary.Custom_ctrl
 
 
         /// <summary>
-        /// A TimeValue change parses the new text. An HourValue or MinuteValue change resets both
-        /// spinners to zero, whatever the new value is.
+        /// A TimeValue change parses the new text. An HourValue or MinuteValue change sets the
+        /// spinners from HourValue and MinuteValue; one that is unset leaves its spinner as it is.
         /// </summary>
         private static void SetTimeValueStatic(DependencyObject D, DependencyPropertyChangedEventArgs E)
         {
+            var timeCtrl = D as Torritix_TimeCtrl;
             if (E.Property == TimeValueProperty)
-                ((D as Torritix_TimeCtrl)).SetTime(E.NewValue as string);
+                timeCtrl.SetTime(E.NewValue as string);
             else
-                ((D as Torritix_TimeCtrl)).SetTime();
+                timeCtrl.SetTime(timeCtrl.HourValue + ":" + timeCtrl.MinuteValue);
         }
 
         /// <summary>
-        /// Splits at the first colon, so "9:05" sets hour 9 and minute 5.
+        /// Splits at the colons, so "9:05" and "9:05:30" set hour 9 and minute 5; seconds are ignored.
         /// </summary>
         private void SetTime(string NewTime)
         {
             // Null or colon-free text leaves both spinners unchanged.
             if (NewTime != null && NewTime.Contains(':'))
             {
-                // A non-numeric or empty part, as in "12:", makes Convert.ToInt32 throw.
-                uiHrCol.Value = System.Convert.ToInt32(NewTime.Substring(0, NewTime.IndexOf(':')));
-                uiMinCol.Value = System.Convert.ToInt32(NewTime.Substring(NewTime.IndexOf(':') + 1));
+                // A non-numeric or empty part, as in "12:", leaves its spinner unchanged.
+                var parts = NewTime.Split(':');
+                int part;
+                if (int.TryParse(parts[0], out part))
+                    uiHrCol.Value = part;
+                if (int.TryParse(parts[1], out part))
+                    uiMinCol.Value = part;
             }
         }
 

@@ -181,11 +181,12 @@ namespace ControlLibrary.Primitives
         private void UpdateProperties()
         {
             List<double> dashes = new List<double>();
-            string[] list = this.Dashes.Split(',');
+            // Dashes are read only for a dashed line, and in the invariant culture, as in "4.5,2".
+            string[] list = this.IsDashedLine == true ? this.Dashes.Split(',') : new string[0];
 
             foreach (string dash in list)
             {
-                dashes.Add(Convert.ToDouble(dash));
+                dashes.Add(Convert.ToDouble(dash, System.Globalization.CultureInfo.InvariantCulture));
             }
 
             _pen1 = new Pen(this.Line1, this.LineThickness);

@@ -116,7 +116,8 @@ namespace ControlLibrary.Primitives
 
         /// <summary>
         /// This runs for every child added or removed. Unsubscribing before subscribing keeps
-        /// shapes that are already present from collecting duplicate handlers.
+        /// shapes that are already present from collecting duplicate handlers; a removed shape is
+        /// unsubscribed.
         /// </summary>
         protected override void OnVisualChildrenChanged(DependencyObject visualAdded, DependencyObject visualRemoved)
         {
@@ -130,6 +131,10 @@ namespace ControlLibrary.Primitives
                     ((RectangularShape)child).PropertiesChanged += Shapes_Invalidated;
                 }
             }
+
+            // A removed shape no longer invalidates this renderer.
+            if (visualRemoved is RectangularShape)
+                ((RectangularShape)visualRemoved).PropertiesChanged -= Shapes_Invalidated;
         }
 
         #endregion Protected Methods Protected Methods

@@ -134,8 +134,8 @@ namespace ControlLibrary.Primitives
             var sp = new KeySpline(0, 0, 0.19, 1);
             // 800 ms divided by SpeedMultiplier, so 2.0 gives 400 ms and 0.5 gives 1600 ms. A
             // multiplier of 0 gives infinity, which TimeSpan.FromMilliseconds rejects with an
-            // OverflowException.
-            var time = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(800 / this.SpeedMultiplier));
+            // OverflowException. With IsAnimated false the time is 0, so the border switches at once.
+            var time = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(this.IsAnimated ? 800 / this.SpeedMultiplier : 0));
             // There is a single end keyframe, so the animation starts from the current animated
             // value. A reversal mid-slide continues from where the border is.
             var frame = new SplineDoubleKeyFrame(this._amount, time, sp);

@@ -32,7 +32,7 @@ namespace ControlLibrary.Spinner
         // Declare custom event for DecreasedClicked.
         private static readonly RoutedEvent DecreasedClickedEvent = EventManager.RegisterRoutedEvent("DecreasedClicked", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(UpDown));
         
-        private readonly Regex _numMatch = new Regex("^[0-9]+$");
+        private readonly Regex _numMatch = new Regex("^-?[0-9]+$");
 
         #endregion Fields
 
@@ -153,8 +153,9 @@ namespace ControlLibrary.Spinner
         private static void PropertyChanged(DependencyObject target, DependencyPropertyChangedEventArgs e)
         {
             var bind = target as UpDown;
-            // Values under 10 get a leading "0", so 7 shows as "07" and 12 as "12".
-            if (Convert.ToInt32(e.NewValue) < 10)
+            // Values from 0 to 9 get a leading "0", so 7 shows as "07", 12 as "12" and -5 as "-5".
+            var value = Convert.ToInt32(e.NewValue);
+            if (0 <= value && value < 10)
             {
                 bind.ValueCol.Text = "0" + e.NewValue;
             }

@@ -43,7 +43,7 @@ namespace ControlLibrary.Controls.Dialog
         /// </summary>
         public static readonly DependencyProperty FooterContentProperty =
             DependencyProperty.Register("FooterContent", typeof(ObservableCollection<UIElement>), typeof(DialogBase),
-            new FrameworkPropertyMetadata(new ObservableCollection<UIElement>()));
+            new FrameworkPropertyMetadata(new ObservableCollection<UIElement>(), OnFooterContentChanged));
 
         public static readonly DependencyProperty HasFooterContentProperty =
             DependencyProperty.Register("HasFooterContent", typeof(bool), typeof(DialogBase),
@@ -74,14 +74,29 @@ namespace ControlLibrary.Controls.Dialog
 
         public DialogBase()
         {
-            // The CollectionChanged handler is attached to this collection, so it must exist
-            // before anything is added to it.
+            // OnFooterContentChanged attaches the CollectionChanged handler to this collection, so
+            // it must exist before anything is added to it.
             this.FooterContent = new ObservableCollection<UIElement>();
-            this.FooterContent.CollectionChanged += new NotifyCollectionChangedEventHandler(FooterContent_CollectionChanged);
         }
         #endregion Constructor
 
         #region Private Methods
+
+        /// <summary>
+        /// Moves the CollectionChanged handler to the collection that FooterContent now holds, and
+        /// sets HasFooterContent from it.
+        /// </summary>
+        private static void OnFooterContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var dialogBase = d as DialogBase;
+            if (e.OldValue != null)
+                ((ObservableCollection<UIElement>)e.OldValue).CollectionChanged -= dialogBase.FooterContent_CollectionChanged;
+            if (e.NewValue != null)
+            {
+                ((ObservableCollection<UIElement>)e.NewValue).CollectionChanged += new NotifyCollectionChangedEventHandler(dialogBase.FooterContent_CollectionChanged);
+                dialogBase.HasFooterContent = dialogBase.FooterContent.Count > 0;
+            }
+        }
 
         private void FooterContent_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {

@@ -18,8 +18,8 @@ namespace ControlLibrary.Controls.Dialog
         private static DialogBox _dialogBox;
 
         /// <summary>
-        /// Never reset between calls, so closing a dialog without pressing a button returns the
-        /// result of the previous dialog, or None if no button was ever pressed.
+        /// Reset to None by each CreateDialog call, so closing a dialog without pressing a button
+        /// returns None.
         /// </summary>
         private static MessageBoxResult _result = MessageBoxResult.None;
         
@@ -273,6 +273,7 @@ namespace ControlLibrary.Controls.Dialog
         private static void CreateDialog(string messageBoxText, MessageBoxButton? buttons, MessageBoxImage? icon)
         {
             _dialogBox = new DialogBox();
+            _result = MessageBoxResult.None;
             _dialogBox.MainContent = messageBoxText;
             // Default only; every Show overload sets SizeToContent again after this call.
             _dialogBox.SizeToContent = SizeToContent.WidthAndHeight;

@@ -11,12 +11,13 @@ namespace ControlLibrary.Controls.TorritixDataGrid
     public class FormattingConverter : IValueConverter
     {
         /// <summary>
-        /// Formats any value as date plus short time. The date separator and the "t" pattern follow
-        /// the supplied culture.
+        /// Formats any value as date plus short time: the custom M/d/yyyy pattern, then the standard
+        /// "t" (short time) pattern. The date separator and the "t" pattern follow the supplied
+        /// culture.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return string.Format(culture, "{0:M/d/yyyy t}", value);
+            return string.Format(culture, "{0:M/d/yyyy} {0:t}", value);
 
         }
 

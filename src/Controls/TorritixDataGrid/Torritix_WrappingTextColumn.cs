@@ -13,7 +13,8 @@ namespace ControlLibrary.Controls.TorritixDataGrid
         {
             var wrappingTextControl = new TextBlock();
             // Uses the column's own binding; if Binding is null the text stays empty.
-            wrappingTextControl.SetBinding(TextBlock.TextProperty, this.Binding);
+            if (this.Binding != null)
+                wrappingTextControl.SetBinding(TextBlock.TextProperty, this.Binding);
             wrappingTextControl.TextWrapping = TextWrapping.Wrap;
             return wrappingTextControl;
         }
@@ -21,7 +22,8 @@ namespace ControlLibrary.Controls.TorritixDataGrid
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
         {
             var wrappingTextControl = new TextBlock();
-            wrappingTextControl.SetBinding(TextBlock.TextProperty, this.Binding);
+            if (this.Binding != null)
+                wrappingTextControl.SetBinding(TextBlock.TextProperty, this.Binding);
             wrappingTextControl.TextWrapping = TextWrapping.Wrap;
             return wrappingTextControl;
         }

@@ -3,6 +3,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
     using System;
     using System.Windows.Controls;
     using System.Windows.Media;
+    using System.Windows.Media.Animation;
     using System.Windows.Shapes;
 
 
@@ -23,6 +24,8 @@ namespace ControlLibrary.Primitives.ViewSwitcher
         #endregion
 
         #region Properties
+        private Storyboard _storyboard;
+
         protected Rectangle PrevScreen { get; private set; }
 
         protected Rectangle NextScreen { get; private set; }
@@ -44,6 +47,26 @@ namespace ControlLibrary.Primitives.ViewSwitcher
         public virtual void PlayTransitionBackward(VisualBrush prevBrush, VisualBrush nextBrush)
         {
             Paint(prevBrush, nextBrush);
+        }
+
+        /// <summary>
+        /// Stops the storyboard still playing, if any; a stopped storyboard raises no Completed, so
+        /// it can no longer signal completion of a later switch.
+        /// </summary>
+        public void Stop()
+        {
+            if (_storyboard != null)
+                _storyboard.Stop(this);
+            _storyboard = null;
+        }
+
+        /// <summary>
+        /// Begins the storyboard as controllable, so that Stop can end it.
+        /// </summary>
+        protected void Begin(Storyboard storyboard)
+        {
+            _storyboard = storyboard;
+            storyboard.Begin(this, true);
         }
 
         protected void TransitionComplete()

@@ -62,7 +62,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
 
             //register callback for complete
             storyboard.Completed += (Storyboard_Completed);
-            BeginStoryboard(storyboard);
+            Begin(storyboard);
         }
         //callback
         void Storyboard_Completed(object sender, System.EventArgs e)

@@ -56,7 +56,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
                 nextTrans.X = 0;
                 this.TransitionComplete();
             };
-            this.BeginStoryboard(sb);
+            this.Begin(sb);
         }
 
         static DoubleAnimationUsingKeyFrames Slide(UIElement screen, double to)

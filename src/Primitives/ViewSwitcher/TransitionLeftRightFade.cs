@@ -104,7 +104,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
             // Configure and start.
             sb.FillBehavior = FillBehavior.Stop;
             sb.Completed += StoryboardForward_Completed;
-            this.BeginStoryboard(sb);
+            this.Begin(sb);
         }
 
         // Clean up after the animation.
@@ -183,7 +183,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
             // Configure and start.
             sb.FillBehavior = FillBehavior.Stop;
             sb.Completed += StoryboardBackward_Completed;
-            this.BeginStoryboard(sb);
+            this.Begin(sb);
         }
 
         void StoryboardBackward_Completed(object sender, EventArgs e)

@@ -19,8 +19,8 @@ namespace ControlLibrary.Primitives.ViewSwitcher
 
         #region Fields
         /// <summary>
-        /// Index shown before the last switch; the completion handler uses it to unwrap and hide
-        /// that view.
+        /// Index shown before the last switch, or until the selection was cleared; the completion
+        /// handler uses it to unwrap and hide that view.
         /// </summary>
         private int _prevIndex;
         #endregion
@@ -115,11 +115,13 @@ namespace ControlLibrary.Primitives.ViewSwitcher
             if (instance != null)
             {
                 // Clear all views.
-                if (instance.SelectedIndex == -1 && instance._prevIndex != -1)
+                if (instance.SelectedIndex == -1 && (int)e.OldValue != -1)
                 {
-                    // Hides only the previously shown view and skips the transition; the index
-                    // must still be within Children.
-                    instance.Children[instance._prevIndex].Visibility = Visibility.Hidden;
+                    // Finishes any running switch, then unwraps and hides the view shown until now,
+                    // skipping the transition.
+                    instance.Transition_TransitionCompleted(null, null);
+                    instance._prevIndex = (int)e.OldValue;
+                    instance.Transition_TransitionCompleted(null, null);
                     return;
                 }
 
@@ -146,7 +148,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
                 return;
 
             // Show the visible element.
-            if (this.Children[this.SelectedIndex] != null)
+            if (this.SelectedIndex < this.Children.Count && this.Children[this.SelectedIndex] != null)
                 this.Children[this.SelectedIndex].Visibility = Visibility.Visible;
 
             // Show the transition object.
@@ -235,6 +237,10 @@ namespace ControlLibrary.Primitives.ViewSwitcher
         /// </summary>
         private void Transition_TransitionCompleted(object sender, System.EventArgs e)
         {
+            // A switch cut short must not complete later and unwrap the views of the next one.
+            if (Transition != null)
+                Transition.Stop();
+
             if (_prevIndex != -1 && _prevIndex < Children.Count && Children[_prevIndex] is ViewSwitcherChildContainer)
             {
                 UIElement prevElem = ((ViewSwitcherChildContainer)this.Children[_prevIndex]).Children[0];
@@ -243,8 +249,8 @@ namespace ControlLibrary.Primitives.ViewSwitcher
                 this.Children.Insert(_prevIndex, prevElem);
             };
 
-            // When SelectedIndex is -1 this indexing fails; it assumes a view is selected.
-            if (this.Children[this.SelectedIndex] is ViewSwitcherChildContainer)
+            // With no view selected there is nothing more to unwrap or show.
+            if (this.SelectedIndex != -1 && this.Children[this.SelectedIndex] is ViewSwitcherChildContainer)
             {
                 UIElement nextElem = ((ViewSwitcherChildContainer)this.Children[this.SelectedIndex]).Children[0];
                 ((ViewSwitcherChildContainer)this.Children[this.SelectedIndex]).Children.RemoveAt(0);
@@ -257,7 +263,8 @@ namespace ControlLibrary.Primitives.ViewSwitcher
                 this.Children[_prevIndex].Visibility = Visibility.Hidden;
 
             // Show the visible element (just in case).
-            this.Children[this.SelectedIndex].Visibility = Visibility.Visible;
+            if (this.SelectedIndex != -1)
+                this.Children[this.SelectedIndex].Visibility = Visibility.Visible;
 
             // hide Transition.
             this.Children.Remove(Transition);
