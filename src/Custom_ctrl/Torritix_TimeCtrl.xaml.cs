@@ -69,12 +69,6 @@ namespace ControlLibrary.Custom_ctrl
             }
         }
 
-        private void SetTime()
-        {
-            uiHrCol.Value = 0; 
-            uiMinCol.Value = 0;
-        }
-
         public Torritix_TimeCtrl()
         {
             InitializeComponent();
