@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ControlLibrary
@@ -73,8 +71,7 @@ namespace ControlLibrary
 				// The box always shows the converter's text for the stored key, so it is never
 				// typed into directly.
 				mapped_key_ = value;
-				string text = new KeysConverter().ConvertToString(mapped_key_);
-				textBox1.Text = text;
+				textBox1.Text = new KeysConverter().ConvertToString(mapped_key_);
 			}
 			get
 			{
@@ -144,8 +141,7 @@ namespace ControlLibrary
 			}
 		}
 
-		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			try
 			{
@@ -209,10 +205,9 @@ namespace ControlLibrary
 
 		private void DisposeComponents()
 		{
-			IContainer container = components;
-			if (container != null)
+			if (components != null)
 			{
-				((IDisposable)container).Dispose();
+				components.Dispose();
 			}
 		}
 
@@ -239,7 +234,6 @@ namespace ControlLibrary
 			Key = KeyDefault;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public bool isKeyChanged()
 		{
 			return key_changed_;
