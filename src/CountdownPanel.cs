@@ -7,7 +7,7 @@ namespace ControlLibrary
     public partial class CountdownPanel : UserControl
     {
         int r, g, signal;
-        long t;
+        long deadline;
 
         public CountdownPanel()
         {
@@ -42,13 +42,13 @@ namespace ControlLibrary
                 display.Text      = (r / 10).ToString();
                 // Deadline in milliseconds: r is in tenths of a second, so (r + 10) * 100 adds one
                 // second; r = 250 shows 25 and ends 35 s from now.
-                t                 = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + (r + 10) * 100;
+                deadline          = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + (r + 10) * 100;
             }
             else if (signal == 4)
             {
                 display.ForeColor = Color.Green;
                 display.Text      = (g / 10).ToString();
-                t                 = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + (g + 10) * 100;
+                deadline          = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + (g + 10) * 100;
             }
             else
             {
@@ -61,10 +61,10 @@ namespace ControlLibrary
         {
             if (signal == 1 || signal == 4)
             {
-                long dt = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+                long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
                 // Stops refreshing once the deadline passes, so the last shown count stays instead
                 // of going negative.
-                if (t >= dt) display.Text = ((t - dt) / 1000L).ToString();
+                if (deadline >= now) display.Text = ((deadline - now) / 1000L).ToString();
             }
         }
     }
