@@ -133,8 +133,8 @@ namespace ControlLibrary.Controls.Dialog
         /// </summary>
         private static void OnMainContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var DialogularBase = d as DialogBase;
-            DialogularBase.IsContentAString = DialogularBase.MainContent is string;
+            var dialogBase = d as DialogBase;
+            dialogBase.IsContentAString = dialogBase.MainContent is string;
         }
 
         public object MainContent

@@ -311,7 +311,7 @@ namespace ControlLibrary.Controls.Dialog
                 var cancelButton = new Torritix_Button();
 
                 // Cancel is not marked IsCancel, so Escape does not choose it.
-                cancelButton.Content = Application.Current.TryFindResource("L_Cancel") as string ?? "Cancel"; ;
+                cancelButton.Content = Application.Current.TryFindResource("L_Cancel") as string ?? "Cancel";
 
                 cancelButton.Click += CancelButton_Click;
 
@@ -356,7 +356,7 @@ namespace ControlLibrary.Controls.Dialog
 
                 var cancelButton = new Torritix_Button();
 
-                cancelButton.Content = Application.Current.TryFindResource("L_Cancel") as string ?? "Cancel"; ;
+                cancelButton.Content = Application.Current.TryFindResource("L_Cancel") as string ?? "Cancel";
 
                 cancelButton.Click += CancelButton_Click;
 
@@ -367,7 +367,7 @@ namespace ControlLibrary.Controls.Dialog
 
             // Add the icon to the dialog based on the value passed into the icon parameter
             if (icon == MessageBoxImage.Hand || icon == MessageBoxImage.Stop ||
-                icon == MessageBoxImage.Hand || icon == MessageBoxImage.Hand)
+                icon == MessageBoxImage.Error)
             {
                 _dialogBox.IconType = IconType.Failure;
             }
