@@ -39,7 +39,7 @@ namespace ControlLibrary.Controls
         static Torritix_HeaderedContentControl()
         {
             // Looks up the default template under this type's key.
-            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(Torritix_HeaderedContentControl), new FrameworkPropertyMetadata((typeof(Torritix_HeaderedContentControl))));
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(Torritix_HeaderedContentControl), new FrameworkPropertyMetadata(typeof(Torritix_HeaderedContentControl)));
         }
 
         public bool IsEditable

@@ -134,7 +134,6 @@ namespace ControlLibrary.Controls
 
                 Graphics g = Graphics.FromHwnd(handle);
                 float dpiX = g.DpiX;
-                float dpiY = g.DpiY;
                 g.Dispose();
 
                 // Each margin is half the width scaled to device pixels, for example width 800 at
@@ -149,7 +148,7 @@ namespace ControlLibrary.Controls
                 };
 
                 // The HRESULT is ignored; a failure only leaves the frame as it was.
-                int result = DwmExtendFrameIntoClientArea(mainWindowSrc.Handle, ref margins);
+                DwmExtendFrameIntoClientArea(mainWindowSrc.Handle, ref margins);
             }
             catch (DllNotFoundException)
             {

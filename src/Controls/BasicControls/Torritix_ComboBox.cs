@@ -29,7 +29,7 @@ namespace ControlLibrary.Controls.BasicControls
             // box.
             Torritix_ComboBox.LabelAlignmentProperty = DependencyProperty.Register("LabelAlignment", typeof(HorizontalAlignment), typeof(Torritix_ComboBox), new FrameworkPropertyMetadata(HorizontalAlignment.Right));
 
-            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(Torritix_ComboBox), new FrameworkPropertyMetadata((typeof(Torritix_ComboBox))));
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(Torritix_ComboBox), new FrameworkPropertyMetadata(typeof(Torritix_ComboBox)));
 
         }
 

@@ -195,8 +195,8 @@ namespace ControlLibrary.Controls.TorritixDataGrid
         private static void OnSubHeadersChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // This callback is registered only on this class, so the cast holds.
-            var dp = (Torritix_ColumnPaired)d;
-            dp.CreateHeaderTemplate();
+            var column = (Torritix_ColumnPaired)d;
+            column.CreateHeaderTemplate();
         }
     }
 }

@@ -124,7 +124,7 @@ namespace ControlLibrary.Controls.TorritixDataGrid
         {
             get
             {
-                return (object)this.GetValue(Torritix_DataGrid.ScrollToRowProperty);
+                return this.GetValue(Torritix_DataGrid.ScrollToRowProperty);
             }
             set
             {
