@@ -173,9 +173,9 @@ namespace ControlLibrary.Primitives
         /// </summary>
         private static void OnPropertiesChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Divider d3 = (Divider)d;
-            d3.UpdateProperties();
-            d3.InvalidateVisual();
+            Divider divider = (Divider)d;
+            divider.UpdateProperties();
+            divider.InvalidateVisual();
         }
 
         private void UpdateProperties()

@@ -34,18 +34,18 @@ namespace ControlLibrary.Primitives
             double width = 0;
             double height = 0;
 
-            //account for all non ReactangularShapes
+            //account for all non RectangularShapes
             foreach (var child in this.Children)
             {
                 if (child is RectangularShape)
                     continue;
 
-                var child_Casted = (UIElement)child;
-                child_Casted.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
+                var element = (UIElement)child;
+                element.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
 
-                var childSize = child_Casted.DesiredSize;
+                var childSize = element.DesiredSize;
                 width = Math.Max(childSize.Width, width);
-                height = Math.Max(child_Casted.DesiredSize.Height, height);
+                height = Math.Max(childSize.Height, height);
             }
 
             desiredSize.Width = width;
@@ -137,6 +137,6 @@ namespace ControlLibrary.Primitives
                 ((RectangularShape)visualRemoved).PropertiesChanged -= Shapes_Invalidated;
         }
 
-        #endregion Protected Methods Protected Methods
+        #endregion Protected Methods
     }
 }

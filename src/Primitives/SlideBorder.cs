@@ -70,7 +70,7 @@ namespace ControlLibrary.Primitives
             }
         }
 
-        #endregion Private methods Private methods
+        #endregion Private methods
 
         #region Private static methods
 
@@ -140,20 +140,20 @@ namespace ControlLibrary.Primitives
             // value. A reversal mid-slide continues from where the border is.
             var frame = new SplineDoubleKeyFrame(this._amount, time, sp);
 
-            var animat = new DoubleAnimationUsingKeyFrames();
-            animat.KeyFrames.Add(frame);
-            Storyboard.SetTarget(animat, this);
-            Storyboard.SetTargetProperty(animat, new PropertyPath(this._animProperty));
+            var slideAnimation = new DoubleAnimationUsingKeyFrames();
+            slideAnimation.KeyFrames.Add(frame);
+            Storyboard.SetTarget(slideAnimation, this);
+            Storyboard.SetTargetProperty(slideAnimation, new PropertyPath(this._animProperty));
 
-            var animati = new DoubleAnimationUsingKeyFrames();
-            var frames = new SplineDoubleKeyFrame(this._opacity, time, sp);
-            animati.KeyFrames.Add(frames);
-            Storyboard.SetTarget(animati, this);
-            Storyboard.SetTargetProperty(animati, new PropertyPath(Border.OpacityProperty));
+            var fadeAnimation = new DoubleAnimationUsingKeyFrames();
+            var fadeFrame = new SplineDoubleKeyFrame(this._opacity, time, sp);
+            fadeAnimation.KeyFrames.Add(fadeFrame);
+            Storyboard.SetTarget(fadeAnimation, this);
+            Storyboard.SetTargetProperty(fadeAnimation, new PropertyPath(Border.OpacityProperty));
 
             var storyboard = new Storyboard();
-            storyboard.Children.Add(animat);
-            storyboard.Children.Add(animati);
+            storyboard.Children.Add(slideAnimation);
+            storyboard.Children.Add(fadeAnimation);
             
             // HoldEnd keeps the final offset and opacity after completion. While the storyboard
             // holds, later local Opacity values have no visible effect.
@@ -174,14 +174,14 @@ namespace ControlLibrary.Primitives
 
         protected override Size MeasureOverride(Size constraint)
         {
-            var infinity = base.MeasureOverride(constraint);
+            var desiredSize = base.MeasureOverride(constraint);
             // Recomputed on every measure so the next storyboard uses the latest ActualHeight and
             // ActualWidth. A storyboard already running is not restarted.
             this.SetupAnimationValues();
-            return infinity;
+            return desiredSize;
         }
 
-        #endregion Protected methods Protected methods
+        #endregion Protected methods
 
         #region Public Properties
 

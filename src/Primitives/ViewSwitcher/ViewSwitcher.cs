@@ -247,7 +247,7 @@ namespace ControlLibrary.Primitives.ViewSwitcher
                 ((ViewSwitcherChildContainer)this.Children[_prevIndex]).Children.RemoveAt(0);
                 this.Children.RemoveAt(_prevIndex);
                 this.Children.Insert(_prevIndex, prevElem);
-            };
+            }
 
             // With no view selected there is nothing more to unwrap or show.
             if (this.SelectedIndex != -1 && this.Children[this.SelectedIndex] is ViewSwitcherChildContainer)
