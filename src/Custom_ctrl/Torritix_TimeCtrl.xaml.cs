@@ -42,11 +42,11 @@ namespace ControlLibrary.Custom_ctrl
         /// A TimeValue change parses the new text. An HourValue or MinuteValue change sets the
         /// spinners from HourValue and MinuteValue; one that is unset leaves its spinner as it is.
         /// </summary>
-        private static void SetTimeValueStatic(DependencyObject D, DependencyPropertyChangedEventArgs E)
+        private static void SetTimeValueStatic(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var timeCtrl = D as Torritix_TimeCtrl;
-            if (E.Property == TimeValueProperty)
-                timeCtrl.SetTime(E.NewValue as string);
+            var timeCtrl = d as Torritix_TimeCtrl;
+            if (e.Property == TimeValueProperty)
+                timeCtrl.SetTime(e.NewValue as string);
             else
                 timeCtrl.SetTime(timeCtrl.HourValue + ":" + timeCtrl.MinuteValue);
         }
@@ -54,13 +54,13 @@ namespace ControlLibrary.Custom_ctrl
         /// <summary>
         /// Splits at the colons, so "9:05" and "9:05:30" set hour 9 and minute 5; seconds are ignored.
         /// </summary>
-        private void SetTime(string NewTime)
+        private void SetTime(string newTime)
         {
             // Null or colon-free text leaves both spinners unchanged.
-            if (NewTime != null && NewTime.Contains(':'))
+            if (newTime != null && newTime.Contains(':'))
             {
                 // A non-numeric or empty part, as in "12:", leaves its spinner unchanged.
-                var parts = NewTime.Split(':');
+                var parts = newTime.Split(':');
                 int part;
                 if (int.TryParse(parts[0], out part))
                     uiHrCol.Value = part;

@@ -40,15 +40,14 @@ namespace ControlLibrary.Spinner
 
         public UpDown()
         {
-            var i = 0;
             this.InitializeComponent();
             // The text box shows 0 until Value is first set.
-            this.ValueCol.Text = i.ToString();
+            this.ValueCol.Text = "0";
         }
 
-        #endregion Constructor Constructor
+        #endregion Constructor
 
-        #region Private Methods Private Methods
+        #region Private Methods
 
         private void ResetText(TextBox tb)
         {
@@ -152,20 +151,20 @@ namespace ControlLibrary.Spinner
 
         private static void PropertyChanged(DependencyObject target, DependencyPropertyChangedEventArgs e)
         {
-            var bind = target as UpDown;
+            var upDown = target as UpDown;
             // Values from 0 to 9 get a leading "0", so 7 shows as "07", 12 as "12" and -5 as "-5".
             var value = Convert.ToInt32(e.NewValue);
             if (0 <= value && value < 10)
             {
-                bind.ValueCol.Text = "0" + e.NewValue;
+                upDown.ValueCol.Text = "0" + e.NewValue;
             }
             else
             {
-                bind.ValueCol.Text = e.NewValue.ToString();
+                upDown.ValueCol.Text = e.NewValue.ToString();
             }
         }
 
-        #endregion Public Properties Public Properties
+        #endregion Public Properties
 
         #region Events
         /// <summary>
@@ -211,9 +210,9 @@ namespace ControlLibrary.Spinner
             }
         }
 
-        #endregion Custom Events
+        #endregion Events
 
-        #region Protected Methods Protected Methods
+        #region Protected Methods
 
         /// <summary>
         /// The parsed text is clamped to Minimum first and then to Maximum. If Minimum exceeds
@@ -262,6 +261,6 @@ namespace ControlLibrary.Spinner
             }
         }
 
-        #endregion Protected Methods Protected Methods
+        #endregion Protected Methods
     }
 }
