@@ -24,7 +24,6 @@ namespace CrtImplementationDetails
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
-				RuntimeHelpers.PrepareConstrainedRegions();
 				Monitor.Enter(@lock, ref lockTaken);
 				// Prepared while the handler is added, so it can run later during shutdown without
 				// being compiled first.
@@ -48,25 +47,12 @@ namespace CrtImplementationDetails
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
-				RuntimeHelpers.PrepareConstrainedRegions();
 				Monitor.Enter(@lock, ref lockTaken);
 				// The lock stays held the whole time the handlers run, so none can be added
 				// partway through.
-				IEnumerator enumerator = GetEnumerator();
-				try
+				foreach (EventHandler handler in this)
 				{
-					while (enumerator.MoveNext())
-					{
-						((EventHandler)enumerator.Current).Invoke(source, arguments);
-					}
-				}
-				finally
-				{
-					IDisposable disposable = enumerator as IDisposable;
-					if (disposable != null)
-					{
-						disposable.Dispose();
-					}
+					handler(source, arguments);
 				}
 			}
 			finally

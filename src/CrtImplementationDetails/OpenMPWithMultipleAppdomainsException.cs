@@ -8,15 +8,14 @@ namespace CrtImplementationDetails
     /// domain boundary.
     /// </summary>
     [Serializable]
-internal class OpenMPWithMultipleAppdomainsException : Exception
-{
-	protected OpenMPWithMultipleAppdomainsException(SerializationInfo @info, StreamingContext @context) : base(@info, @context)
-	{
-	}
+    internal class OpenMPWithMultipleAppdomainsException : Exception
+    {
+        protected OpenMPWithMultipleAppdomainsException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
 
-	public OpenMPWithMultipleAppdomainsException()
-	{
-		
-	}
-}
+        public OpenMPWithMultipleAppdomainsException()
+        {
+        }
+    }
 }
